@@ -15,11 +15,11 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public static List<GameObject> scene = new List<GameObject> ();
+		public static List<GameObject> scene = new ();
 		public string tag = "Untagged";
 		public Transform transform;
 		public bool activeSelf = true;
-		List<Component> components = new List<Component> ();
+		List<Component> components = new ();
 
 		public GameObject (string name, GameObject parent = null)
 		{
@@ -66,7 +66,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Transform parent;
-		public List<Transform> children = new List<Transform> ();
+		public List<Transform> children = new ();
 		public Transform GetChild (int index) => children[index];
 	}
 
@@ -95,8 +95,8 @@ namespace UnityEngine
 
 	public record struct Color (float r, float g, float b, float a)
 	{
-		public static Color green => new Color (0, 1, 0, 1);
-		public static Color black => new Color (0, 0, 0, 1);
+		public static Color green => new (0, 1, 0, 1);
+		public static Color black => new (0, 0, 0, 1);
 	}
 
 	public static class Time
@@ -114,7 +114,7 @@ namespace UnityEngine
 	{
 		public static string path = "PlayerPrefs.txt";
 
-		static Dictionary<string, string> Read () => !File.Exists (path) ? new Dictionary<string, string> () :
+		static Dictionary<string, string> Read () => !File.Exists (path) ? new () :
 			File.ReadAllLines (path).Select (l => l.Split ('=')).ToDictionary (p => p[0], p => p[1]);
 
 		public static int GetInt (string key, int defaultValue = 0) => Read ().TryGetValue (key, out var v) ? int.Parse (v) : defaultValue;
@@ -139,7 +139,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		// The scenes the host registers, by name, in build order.
-		public static OrderedDictionary<string, Action> scenes = new OrderedDictionary<string, Action> ();
+		public static OrderedDictionary<string, Action> scenes = new ();
 		public static int loadedLevel;
 
 		public static void LoadLevel (int index) => LoadLevel (scenes.GetAt (index).Key);
@@ -181,7 +181,7 @@ namespace UnityEngine.UI
 	public class Slider : Behaviour
 	{
 		float current;
-		public UnityEvent<float> onValueChanged = new UnityEvent<float> ();
+		public UnityEvent<float> onValueChanged = new ();
 
 		public float value {
 			get => current;
