@@ -57,11 +57,12 @@ public static class Program
 		Make ("PauseDialogue").AddComponent<PauseMenuScript> ();
 		Make ("Parkingborder");
 		var bay = Make ("ParkingBay");
-		bay.AddComponent<PassengerEndPositionFinal> ().Parking = new Material ();
+		var parking = bay.AddComponent<PassengerEndPositionFinal> ();
+		parking.Parking = new Material ();
 		for (int i = 1; i <= 2; i++) {
 			var trigger = Make ("Trigger" + i, bay).AddComponent<ParkingTrigger> ();
 			trigger.tNum = i;
-			trigger.tManager = bay.GetComponent<PassengerEndPositionFinal> ();
+			trigger.tManager = parking;
 		}
 		var car = Make ("Car");
 		car.tag = "Player";
